@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the goalkeeper's level as PlayerPrefs "gklevel", which GoolKeeperLevelResistence reads.
+/// </summary>
+public class GoalKeeperLevel : MonoBehaviour {
+	public static GoalKeeperLevel share;
+
+	void Awake () {
+		share = this;
+	}
+
+	public void setLevel (int level) {
+		PlayerPrefs.SetInt ("gklevel", level);
+	}
+}
