@@ -87,6 +87,7 @@ public static class Scenes
 		}
 		else if (scene == "countryselect")
 		{
+			Wire(NewObject("country"), NewObject("countries").AddComponent<CountrySelect>().country);
 			NewObject("resistence").AddComponent<GoolKeeperLevelResistence>().skin = skin;
 			NewObject("back").AddComponent<GameBackMenu>();
 		}
@@ -115,7 +116,8 @@ public static class Scenes
 			if (scene == "1.Shoot _dontmiss")
 			{
 				NewObject("round").AddComponent<DontMissTimer>().skin = skin;
-				NewObject("hint", "p1");
+				var hint = NewObject("hint", "p1");
+				Wire(hint, hint.AddComponent<HintPanel>().close);
 			}
 			else NewObject("back").AddComponent<GameBackMenu>();
 		}

@@ -40,7 +40,7 @@ public class GoolKeeperLevelResistence : MonoBehaviour {
 		                   0.8f), "", skin.customStyles[85]);
 		
 		if (GUI.Button (new Rect (Screen.width * 0.75f, Screen.height * 0.81f, Screen.width * 0.12f, Screen.height * 0.12f), "", skin.customStyles [83])) {
-			
+			gameObject.SetActive (false);
 		}
 		GUI.Label (new Rect (Screen.width * 0.35f, Screen.height * 0.28f, Screen.width * 0.55f,
 		                     Screen.height * 0.50f), s1,skin.customStyles[86]);

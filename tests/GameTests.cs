@@ -90,17 +90,33 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData("challenge", "challange")]
-	[InlineData("ar", "arcade")]
-	[InlineData("do", "dontmiss")]
-	[InlineData("tim", "Timer")]
-	public void PickedModeGoesToCountrySelect(string button, string levelname)
+	[InlineData("challenge", "challange", "1.Shoot")]
+	[InlineData("ar", "arcade", "1.Shoot arcade")]
+	[InlineData("do", "dontmiss", "1.Shoot _dontmiss")]
+	[InlineData("tim", "Timer", "1.Shoot _timer")]
+	public void PickedModeGoesThroughCountrySelectToItsMatch(string button, string levelname, string match)
 	{
 		foreach (var flag in new[] { "araceunlock", "dontmiss", "timergame" }) PlayerPrefs.SetInt(flag, 1);
 		Load("modes");
 		Assert.True(Scenes.Tap(button));
 		Assert.Equal(levelname, GameMode.levelname);
 		Assert.Equal("countryselect", Application.loadedLevelName);
+		Assert.True(Scenes.Tap("country"));
+		Assert.Equal(match, Application.loadedLevelName);
+	}
+
+	[Theory]
+	[InlineData(1, "Normal")]
+	[InlineData(4, "Medium")]
+	[InlineData(5, "full")]
+	public void ResistenceScreenNamesTheStoredLevelAndOkClosesIt(int level, string word)
+	{
+		PlayerPrefs.SetInt("gklevel", level);
+		Load("countryselect");
+		Assert.Equal(new[] { "Goal Keeper Resistence is " + word }, Labels);
+		Click("style83");
+		Scenes.Frame();
+		Assert.Empty(Host.Drawn);
 	}
 
 	[Fact]
@@ -171,6 +187,19 @@ public class GameTests
 		Assert.Equal(new[] { "1", "0", "0%", "0", "13000" }, Labels);
 		Click("style29");
 		Assert.Equal("main menu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void DontMissHintShowsUntilClosedAndLaterRoundsSkipIt()
+	{
+		Load("1.Shoot _dontmiss");
+		Assert.True(Shown("hint"));
+		Assert.DoesNotContain(Host.Drawn, drawn => drawn.style == "style9");
+		Assert.True(Scenes.Tap("hint"));
+		Assert.False(Shown("hint"));
+		Assert.Contains(Host.Drawn, drawn => drawn.style == "style9");
+		Load("1.Shoot _dontmiss");
+		Assert.False(Shown("hint"));
 	}
 
 	[Theory]
