@@ -15,11 +15,13 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 	 
 	int time ;
 	public float timeLeft =5.0f;
+	float noticeTime;
 	public static bool missionSuccess;
 	public static bool countr=false;
 	// Use this for initialization
 	void Start () {
 		time =(int)timeLeft;
+		noticeTime = timeLeft;
 		// In the plain mode temp2 starts at the band of the saved score, e.g. 8000 gives 3; other
 		// modes start at 0.
 		if (Application.loadedLevelName == "1.Shoot") {
@@ -77,8 +79,6 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 			{
 				if(time>0)
 				{
-					// timeLeft is one counter shared by every band, so once it reaches zero later
-					// notices show at most one frame.
 					timeLeft-=  Time.deltaTime;
 					time =(int)  timeLeft;
 					
@@ -275,6 +275,11 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 				}
 			}
 			GoalKeeperLevel.share.setLevel (6);
+		}
+		// Once a band's notice is done, the countdown starts again for the next band.
+		if (time <= 0 && s2.activeSelf == false) {
+			timeLeft = noticeTime;
+			time = (int)timeLeft;
 		}
 		if (Application.loadedLevelName == "1.Shoot") {
 

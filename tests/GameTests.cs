@@ -225,13 +225,16 @@ public class GameTests
 	}
 
 	[Fact]
-	public void NoticeShowsForAboutTimeLeftWhenABandIsFirstReached()
+	public void NoticeShowsForAboutTimeLeftWhenEachBandIsFirstReached()
 	{
 		Load("1.Shoot");
 		Assert.False(Shown("notice"));
 		PlayerPrefs.SetInt("PScore", 4000);
 		Assert.InRange(SecondsShown(), 4, 5);
 		Assert.Equal(1, PlayerPrefs.GetInt("g1"));
+		PlayerPrefs.SetInt("PScore", 6000);
+		Assert.InRange(SecondsShown(), 4, 5);
+		Assert.Equal(1, PlayerPrefs.GetInt("g2"));
 	}
 
 	[Theory]
