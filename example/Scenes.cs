@@ -32,7 +32,7 @@ public static class Scenes
 	public static bool Tap(string name)
 	{
 		var button = GameObject.Find(name)?.GetComponent<Button>();
-		if (button == null || !button.interactable || !buttons.ContainsKey(name)) return false;
+		if (button == null || !button.interactable) return false;
 		Frame(buttons[name]);
 		return true;
 	}

@@ -21,7 +21,7 @@ namespace UnityEngine
 		public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
 		{
 			float distance = Distance(current, target);
-			if (distance <= maxDistanceDelta || distance == 0) return target;
+			if (distance <= maxDistanceDelta) return target;
 			float f = maxDistanceDelta / distance;
 			return new Vector3(current.x + (target.x - current.x) * f, current.y + (target.y - current.y) * f, current.z + (target.z - current.z) * f);
 		}
@@ -193,7 +193,6 @@ namespace UnityEngine
 			foreach (var behaviour in Active()) behaviour.Call("Update");
 			foreach (var behaviour in Active()) behaviour.Call("OnGUI");
 			Input.down.Clear();
-			click = null;
 			if (pending != null) Load(pending);
 		}
 
