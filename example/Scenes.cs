@@ -50,11 +50,10 @@ public static class Scenes
 
 	static GameObject NewObject(string name, string tag = "Untagged") => new GameObject(name) { tag = tag };
 
-	static GameObject Wire(GameObject button, Action click)
+	static void Wire(GameObject button, Action click)
 	{
 		button.AddComponent<Button>();
 		buttons[button.name] = click;
-		return button;
 	}
 
 	static void Build(string scene)
