@@ -83,17 +83,7 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 					time =(int)  timeLeft;
 					
 				}
-				// demo is local and always 0 here, so temp2 is set to 0 on every frame in this
-				// band.
-				int demo = 0 ;
-				if(demo<1)
-				{
-					temp2 = 0;
-					demo++;
-				}
-				else{
-					print(demo);
-				}
+				temp2 = 0;
 				if(time >0)
 				{
 					s2.SetActive(true);
@@ -111,15 +101,7 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 		} else if (playerscore >= 5000 && playerscore <= 7000) {
 			if (PlayerPrefs.GetInt ("g1") == 1)
 			{
-				int demo = 0 ;
-				if(demo<1)
-				{
-					temp2 = 0;
-					demo++;
-				}
-				else{
-					print(demo);
-				}
+				temp2 = 0;
 			}
 			GoalKeeperLevel.share.setLevel (2);
 			if (PlayerPrefs.GetInt ("g2") != 1)
@@ -151,12 +133,7 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 		} else if (playerscore >= 7000 && playerscore <= 10000) {
 			if (PlayerPrefs.GetInt ("g2") == 1)
 			{
-				int demo = 0 ;
-				if(demo<1)
-				{
-					temp2 = 0;
-					demo++;
-				}
+				temp2 = 0;
 			}
 			GoalKeeperLevel.share.setLevel (3);
 			if (PlayerPrefs.GetInt ("g3") != 1)
@@ -182,12 +159,7 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 		} else if (playerscore >= 10000 && playerscore <= 14000) {
 			if (PlayerPrefs.GetInt ("g3") == 1)
 			{
-				int demo = 0 ;
-				if(demo<1)
-				{
-					temp2 = 0;
-					demo++;
-				}
+				temp2 = 0;
 			}
 			GoalKeeperLevel.share.setLevel (4);
 			if (PlayerPrefs.GetInt ("g4") != 1)
@@ -214,12 +186,7 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 		} else if (playerscore >= 14000 && playerscore <= 16000) {
 			if (PlayerPrefs.GetInt ("g4") == 1)
 			{
-				int demo = 0 ;
-				if(demo<1)
-				{
-					temp2 = 0;
-					demo++;
-				}
+				temp2 = 0;
 			}
 			GoalKeeperLevel.share.setLevel (5);
 			if (PlayerPrefs.GetInt ("g5") != 1)
@@ -247,12 +214,7 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 		} else {
 			if (PlayerPrefs.GetInt ("g5") == 1)
 			{
-				int demo = 0 ;
-				if(demo<1)
-				{
-					temp2 = 0;
-					demo++;
-				}
+				temp2 = 0;
 			}
 			if (PlayerPrefs.GetInt ("g6") != 1)
 			{
