@@ -83,7 +83,7 @@ public class DontMissTimer : MonoBehaviour {
 		}
 		if (GameEnd && MyGoalKeeprLevel.missionSuccess==false) {
             
-			MyGoalKeeprLevel.temp2 = 0;
+			MyGoalKeeprLevel.noticesDone = 0;
 			// Runs every OnGUI call while the result shows; only a higher score overwrites
 			// highDont.
 			if (PlayerPrefs.GetInt ("highDont") < yourscore) {
@@ -109,7 +109,7 @@ public class DontMissTimer : MonoBehaviour {
 			// Left button returns to scene index 0; right button reloads this mode with counters
 			// cleared.
 			if (GUI.Button (new Rect (Screen.width * 0.25f, Screen.height * 0.75f, Screen.width * 0.20f, Screen.height * 0.12f), "", skin.customStyles [29])) {
-				MyGoalKeeprLevel.temp2 = 0;
+				MyGoalKeeprLevel.noticesDone = 0;
 				letdo = false;
 				GameEnd = false;
 				MyShootCalculator.shootcount = 0;
@@ -119,7 +119,7 @@ public class DontMissTimer : MonoBehaviour {
 
 			if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.75f, Screen.width * 0.20f, Screen.height * 0.12f), "", skin.customStyles [30])) {
 				letdo = false;
-				MyGoalKeeprLevel.temp2 = 0;
+				MyGoalKeeprLevel.noticesDone = 0;
 				GameEnd = false ;
 				DontMissTimer.yourscore = 0;
 				Shoot.goolscored=0;

@@ -22,32 +22,32 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 	void Start () {
 		time =(int)timeLeft;
 		noticeTime = timeLeft;
-		// In the plain mode temp2 starts at the band of the saved score, e.g. 8000 gives 3; other
-		// modes start at 0.
+		// In the plain mode noticesDone starts at the band of the saved score, e.g. 8000 gives 3;
+		// other modes start at 0.
 		if (Application.loadedLevelName == "1.Shoot") {
 			playerscore = PlayerPrefs.GetInt ("PScore");
 			if (playerscore>16000) 
-				temp2 = 6;
+				noticesDone = 6;
 			else if (playerscore > 14000) 
-				temp2 = 5;
+				noticesDone = 5;
 			else if (playerscore > 10000) 
-				temp2 = 4;
+				noticesDone = 4;
 			else if (playerscore > 7000) 
-				temp2 = 3;
+				noticesDone = 3;
 			else if (playerscore >5000) 
-				temp2 = 2;
+				noticesDone = 2;
 			else if (playerscore >3000) 
-				temp2 = 1;
+				noticesDone = 1;
 
 		} else {
-			temp2 =0;
+			noticesDone =0;
 		}
 		s2.SetActive (false);
 		missionSuccess = false;
 	}
 
 
-	public static int temp1=0,temp2=0;
+	public static int temp1=0,noticesDone=0;
 	void Awake(){
 	}
 	void Update () {
@@ -83,25 +83,25 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 					time =(int)  timeLeft;
 					
 				}
-				temp2 = 0;
+				noticesDone = 0;
 				if(time >0)
 				{
 					s2.SetActive(true);
 				}
-				else if(temp2<1)
+				else if(noticesDone<1)
 				{
 					
-					// Only when the countdown is over and temp2 is below 1 is the band marked seen
-					// and the notice hidden.
+					// Only when the countdown is over and noticesDone is below 1 is the band marked
+					// seen and the notice hidden.
 					PlayerPrefs.SetInt("g1",1);
 					s2.SetActive(false);
-					temp2++;
+					noticesDone++;
 				}
 			}
 		} else if (playerscore >= 5000 && playerscore <= 7000) {
 			if (PlayerPrefs.GetInt ("g1") == 1)
 			{
-				temp2 = 0;
+				noticesDone = 0;
 			}
 			GoalKeeperLevel.share.setLevel (2);
 			if (PlayerPrefs.GetInt ("g2") != 1)
@@ -116,24 +116,24 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 				{
 					s2.SetActive(true);
 				}
-				else if(temp2<1)
+				else if(noticesDone<1)
 				{
 					
 					PlayerPrefs.SetInt("g2",1);
 					s2.SetActive(false);
-					temp2++;
+					noticesDone++;
 				}
 			}
-			// Hides the notice once after g2 is set, using temp2 as a one-time guard.
-			if (PlayerPrefs.GetInt ("g2") == 1 && temp2 <1) {
+			// Hides the notice once after g2 is set, using noticesDone as a one-time guard.
+			if (PlayerPrefs.GetInt ("g2") == 1 && noticesDone <1) {
 				s2.SetActive(false);
-				temp2++;	
+				noticesDone++;	
 			}
-			print (PlayerPrefs.GetInt ("g2")+"second"+temp2);
+			print (PlayerPrefs.GetInt ("g2")+"second"+noticesDone);
 		} else if (playerscore >= 7000 && playerscore <= 10000) {
 			if (PlayerPrefs.GetInt ("g2") == 1)
 			{
-				temp2 = 0;
+				noticesDone = 0;
 			}
 			GoalKeeperLevel.share.setLevel (3);
 			if (PlayerPrefs.GetInt ("g3") != 1)
@@ -148,18 +148,18 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 				{
 					s2.SetActive(true);
 				}
-				else if(temp2<1)
+				else if(noticesDone<1)
 				{
 					
 					PlayerPrefs.SetInt("g3",1);
 					s2.SetActive(false);
-					temp2++;
+					noticesDone++;
 				}
 			}
 		} else if (playerscore >= 10000 && playerscore <= 14000) {
 			if (PlayerPrefs.GetInt ("g3") == 1)
 			{
-				temp2 = 0;
+				noticesDone = 0;
 			}
 			GoalKeeperLevel.share.setLevel (4);
 			if (PlayerPrefs.GetInt ("g4") != 1)
@@ -175,18 +175,18 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 				{
 					s2.SetActive(true);
 				}
-				else if(temp2<1)
+				else if(noticesDone<1)
 				{
 					
 					PlayerPrefs.SetInt("g4",1);
 					s2.SetActive(false);
-					temp2++;	
+					noticesDone++;	
 				}
 			}
 		} else if (playerscore >= 14000 && playerscore <= 16000) {
 			if (PlayerPrefs.GetInt ("g4") == 1)
 			{
-				temp2 = 0;
+				noticesDone = 0;
 			}
 			GoalKeeperLevel.share.setLevel (5);
 			if (PlayerPrefs.GetInt ("g5") != 1)
@@ -203,18 +203,18 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 				{
 					s2.SetActive(true);
 				}
-				else if(temp2<1)
+				else if(noticesDone<1)
 				{
 					
 					PlayerPrefs.SetInt("g5",1);
 					s2.SetActive(false);
-					temp2++;	
+					noticesDone++;	
 				}
 			}
 		} else {
 			if (PlayerPrefs.GetInt ("g5") == 1)
 			{
-				temp2 = 0;
+				noticesDone = 0;
 			}
 			if (PlayerPrefs.GetInt ("g6") != 1)
 			{
@@ -228,12 +228,12 @@ public class MyGoalKeeprLevel : MonoBehaviour {
 				{
 					s2.SetActive(true);
 				}
-				else if(temp2<1)
+				else if(noticesDone<1)
 				{
 					
 					PlayerPrefs.SetInt("g6",1);
 					s2.SetActive(false);
-					temp2++;	
+					noticesDone++;	
 				}
 			}
 			GoalKeeperLevel.share.setLevel (6);

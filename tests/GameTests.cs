@@ -14,7 +14,7 @@ public class GameTests
 	{
 		Host.Reset();
 		System.Console.SetOut(output);
-		Shoot.goolscored = MyShootCalculator.shootcount = ArcadeMode.yourscore = OnlyTimeAttack.yourscore = DontMissTimer.yourscore = MyGoalKeeprLevel.temp2 = 0;
+		Shoot.goolscored = MyShootCalculator.shootcount = ArcadeMode.yourscore = OnlyTimeAttack.yourscore = DontMissTimer.yourscore = MyGoalKeeprLevel.noticesDone = 0;
 		Shoot.isgoal = Shoot.isscored = MyShootCalculator.counted = DontMissTimer.GameEnd = DemoShoot.iswall = false;
 		Scenes.Start();
 	}
