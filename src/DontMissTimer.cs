@@ -13,7 +13,7 @@ public class DontMissTimer : MonoBehaviour {
     public static bool GameEnd = false;
 	private bool  level_cleared= false;
 	private bool  level_failed = false;
-	public static bool letdo=true;
+	public static bool hideScore=true;
 	private  int y;
 	private bool unityplay;
 	GameObject s1;
@@ -28,16 +28,16 @@ public class DontMissTimer : MonoBehaviour {
 		PlayerPrefs.SetInt ("g5",0);
 		PlayerPrefs.SetInt ("g6",0);
 		// When s2 is 1 the object tagged p1 is hidden and the score button is drawn; otherwise
-		// letdo stays true and no score is drawn.
+		// hideScore stays true and no score is drawn.
 		if (PlayerPrefs.GetInt ("s2") == 1) {
 			s1=GameObject.FindGameObjectWithTag("p1");
 			s1.SetActive(false);
-			letdo=false; 
+			hideScore=false; 
 		}
 		
 		else
 		{
-			letdo=true;
+			hideScore=true;
 		}
 		// These counters are static and outlive scene loads, so each round must zero them here.
 		Shoot.goolscored=0;
@@ -77,7 +77,7 @@ public class DontMissTimer : MonoBehaviour {
 	}
 	void OnGUI ()
     {
-		if (letdo == false&& MyGoalKeeprLevel.missionSuccess==false) {
+		if (hideScore == false&& MyGoalKeeprLevel.missionSuccess==false) {
 			if (GUI.Button (new Rect (0 * Screen.width, Screen.height * 0.08f, Screen.width * 0.20f, Screen.height * 0.1f), "" + yourscore, skin.customStyles [9])) {
 			}
 		}
@@ -110,7 +110,7 @@ public class DontMissTimer : MonoBehaviour {
 			// cleared.
 			if (GUI.Button (new Rect (Screen.width * 0.25f, Screen.height * 0.75f, Screen.width * 0.20f, Screen.height * 0.12f), "", skin.customStyles [29])) {
 				MyGoalKeeprLevel.noticesDone = 0;
-				letdo = false;
+				hideScore = false;
 				GameEnd = false;
 				MyShootCalculator.shootcount = 0;
 				Application.LoadLevel (0);
@@ -118,7 +118,7 @@ public class DontMissTimer : MonoBehaviour {
 
 
 			if (GUI.Button (new Rect (Screen.width * 0.55f, Screen.height * 0.75f, Screen.width * 0.20f, Screen.height * 0.12f), "", skin.customStyles [30])) {
-				letdo = false;
+				hideScore = false;
 				MyGoalKeeprLevel.noticesDone = 0;
 				GameEnd = false ;
 				DontMissTimer.yourscore = 0;
@@ -142,18 +142,18 @@ public class DontMissTimer : MonoBehaviour {
 			                   0.8f), "", skin.customStyles[19]);
 			// Resume, restart and home, top to bottom.
 			if (GUI.Button (new Rect (Screen.width * 0.375f, Screen.height * 0.325f, Screen.width * 0.25f, Screen.height * 0.13f), "", skin.customStyles [20])) {
-				letdo = false;
+				hideScore = false;
 				pause = false;
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.375f, Screen.height * 0.525f, Screen.width * 0.25f, Screen.height * 0.13f), "", skin.customStyles [22])) {
-				letdo = false;
+				hideScore = false;
 				Shoot.goolscored=0;
 				MyShootCalculator.shootcount=0;
 				GameEnd = false ;
 				Application.LoadLevel ("1.Shoot _dontmiss");
 			}
 			if (GUI.Button (new Rect (Screen.width * 0.375f, Screen.height * 0.725f, Screen.width * 0.25f, Screen.height * 0.13f), "", skin.customStyles [21])) {
-				letdo = false;
+				hideScore = false;
 				GameEnd = false;
 				Application.LoadLevel (0);
 			}

@@ -8,7 +8,7 @@ public class HintPanel : MonoBehaviour {
 
 	public void close () {
 		gameObject.SetActive (false);
-		DontMissTimer.letdo = false;
+		DontMissTimer.hideScore = false;
 		PlayerPrefs.SetInt ("s2", 1);
 	}
 }
