@@ -46,9 +46,9 @@ public class DontMissTimer : MonoBehaviour {
 		yourscore=0;
 	}
 	bool pause=false;
-    string ss;int m;
+    string percentText;int m;
 	int count = 0;
-	float  pers=0;
+	float  percent=0;
 	void Update () {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
@@ -60,8 +60,8 @@ public class DontMissTimer : MonoBehaviour {
 		if (GameEnd &&count<1)
         {
             // Example: 7 goals from 10 shots gives 70, shown as "70%".
-            pers = ((float)Shoot.goolscored / (float)MyShootCalculator.shootcount) * 100;
-            ss = ((int)pers).ToString() + "%";
+            percent = ((float)Shoot.goolscored / MyShootCalculator.shootcount) * 100;
+            percentText = ((int)percent).ToString() + "%";
 			count++;
 		}
 		if (yourscore > 12000) {
@@ -100,7 +100,7 @@ public class DontMissTimer : MonoBehaviour {
 			GUI.Label (new Rect (Screen.width * 0.45f, Screen.height * 0.36f, Screen.width * 0.20f,
 			                     Screen.height * 0.09f), ""+Shoot.goolscored, skin.customStyles [15]);
 			GUI.Label (new Rect (Screen.width * 0.45f, Screen.height * 0.45f, Screen.width * 0.20f,
-			                     Screen.height * 0.09f), ss, skin.customStyles [15]);
+			                     Screen.height * 0.09f), percentText, skin.customStyles [15]);
 			GUI.Label (new Rect (Screen.width * 0.45f, Screen.height * 0.55f, Screen.width * 0.20f,
 			                     Screen.height * 0.09f), "" + DontMissTimer.yourscore, skin.customStyles [15]);
 			GUI.Label (new Rect (Screen.width * 0.45f, Screen.height * 0.65f, Screen.width * 0.20f,
@@ -124,7 +124,6 @@ public class DontMissTimer : MonoBehaviour {
 				DontMissTimer.yourscore = 0;
 				Shoot.goolscored=0;
 				MyShootCalculator.shootcount=0;
-				MyShootCalculator.shootcount = 0;
 				Application.LoadLevel ("1.Shoot _dontmiss");
             }
 		}
